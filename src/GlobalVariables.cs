@@ -180,7 +180,7 @@ namespace Server
 
         public static LanguagesType Selected_language;
 
-        public static List<TranslationRowType> New_translation_keys;
+        public static List<TranslationRowType> New_translation_keys = new List<TranslationRowType>();
 
         #endregion
 

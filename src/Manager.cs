@@ -10,12 +10,62 @@ using System.Net.Mail;
 using System.Net.NetworkInformation;
 using System.Reflection;
 using System.Text.RegularExpressions;
+using System.Threading;
 
 
 namespace Server
 {
     public static partial class Manager
     {
+        #region Public Members
+
+        /// <summary>
+        /// Raised with the text of each notification.
+        /// </summary>
+        public static event Action<string> Notification_event;
+
+        /// <summary>
+        /// Whether the network connection is up.
+        /// </summary>
+        public static bool Network_connection;
+
+        /// <summary>
+        /// Whether a remote SQL server answered.
+        /// </summary>
+        public static bool Remote_sql_server_connection;
+
+        /// <summary>
+        /// The SQL servers, tried in this order.
+        /// </summary>
+        public static List<GlobalVariables.SqlParamType> Sql_server_dns_list = new List<GlobalVariables.SqlParamType>()
+        {
+            new GlobalVariables.SqlParamType(GlobalVariables.SQL_SERVER_DNS_MAIN, "Main", GlobalVariables.SQL_CLIENT_USERNAME, GlobalVariables.SQL_CLIENT_PASSWORD, GlobalVariables.SQL_SERVER_PORT, GlobalVariables.SQL_SERVER_ROBOTOOLS),
+            new GlobalVariables.SqlParamType(GlobalVariables.SQL_SERVER_DNS_BACKUP1, "Backup 1", GlobalVariables.SQL_CLIENT_USERNAME, GlobalVariables.SQL_CLIENT_PASSWORD, GlobalVariables.SQL_SERVER_PORT, GlobalVariables.SQL_SERVER_ROBOTOOLS),
+            new GlobalVariables.SqlParamType(GlobalVariables.SQL_SERVER_DNS_BACKUP2, "Backup 2", GlobalVariables.SQL_CLIENT_USERNAME, GlobalVariables.SQL_CLIENT_PASSWORD, GlobalVariables.SQL_SERVER_PORT, GlobalVariables.SQL_SERVER_ROBOTOOLS)
+        };
+
+        /// <summary>
+        /// The local SQL server.
+        /// </summary>
+        public static GlobalVariables.SqlParamType Local_sql_server_path = new GlobalVariables.SqlParamType(GlobalVariables.LOCAL_ROBOTOOLS_SQL_SERVER_PATH, "Local", string.Empty, string.Empty, string.Empty, GlobalVariables.SQL_SERVER_ROBOTOOLS);
+
+        /// <summary>
+        /// The database API in use.
+        /// </summary>
+        public static SqlAPI Database_api = new SqlAPI();
+
+        /// <summary>
+        /// The mail configurations.
+        /// </summary>
+        public static List<GlobalVariables.MailConfigurationType> Mails_configuration;
+
+        /// <summary>
+        /// Wakes the background thread.
+        /// </summary>
+        public static AutoResetEvent Robot_background_thread_pause_event = new AutoResetEvent(false);
+
+        #endregion
+
         #region Public Methods
 
         #region  SQL
@@ -120,11 +170,33 @@ namespace Server
         }
 
         /// <summary>
+        /// Checks whether a connection to a SQL server opens.
+        /// </summary>
+        /// <param name="dns_path">The server's host.</param>
+        /// <param name="user_name">The user name.</param>
+        /// <param name="password">The password.</param>
+        /// <param name="port">The instance and port, as \instance,port.</param>
+        /// <returns>True when the connection opens.</returns>
+        public static bool Check_sql_connection(string dns_path, string user_name, string password, string port)
+        {
+            try
+            {
+                new SqlAPI() { Database_path = dns_path + port, Database_username = user_name, Database_password = password }.Send_query("SELECT 1");
+                return true;
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+        }
+
+        /// <summary>
         /// Gets the last test id.
         /// </summary>
         /// <returns>The next test id, or -1 without a server connection.</returns>
         public static Int32 Get_last_test_id()
         {
+            Remote_sql_server_connection = false;
             // The first server in list order that passes the connection check is used, and the
             // loop stops there; later entries are never tried.
             foreach (var item in Sql_server_dns_list)
@@ -144,9 +216,8 @@ namespace Server
             // an instance or it throws; the catalog set just above in the initializer is replaced
             // here.
             Database_api.Database_initial_catalog = "SW_ROBOTESTS";
-            // Remote_sql_server_connection is only set to true here, never reset, so a flag left
-            // from an earlier call returns a test id from the previous Database_api when no server
-            // answers now; the result is the last [Test Id] plus one, e.g. 41 gives 42.
+            // Remote_sql_server_connection is reset before the search, so -1 comes back whenever no
+            // server answers now; the result is the last [Test Id] plus one, e.g. 41 gives 42.
             return Remote_sql_server_connection ? Database_api.Get_last_column_value("[Test Types]", "[Test Id]") + 1 : -1;
         }
 
@@ -180,6 +251,27 @@ namespace Server
             }
         }
 
+        /// <summary>
+        /// Sends a notification to whoever listens.
+        /// </summary>
+        /// <param name="message">The notification text.</param>
+        public static void Send_notifications(string message)
+        {
+            Notification_event?.Invoke(message);
+        }
+
+        /// <summary>
+        /// Logs an exception to standard error.
+        /// </summary>
+        /// <param name="ex">The exception.</param>
+        /// <param name="method_name">The method it was caught in.</param>
+        /// <param name="error_code">The error code.</param>
+        /// <param name="description">What was being done.</param>
+        public static void Catch_exception(Exception ex, string method_name = "", int error_code = 0, string description = "")
+        {
+            Console.Error.WriteLine(method_name + " (" + error_code + ") " + description + ": " + ex.Message);
+        }
+
         #endregion
 
         #region Internationalization
@@ -202,7 +294,8 @@ namespace Server
         public static void Add_language_key(GlobalVariables.TranslationRowType translation_row)
         {
             // The key is queued and the background thread is woken to process it.
-            GlobalVariables.New_translation_keys.Add(translation_row);
+            lock (GlobalVariables.New_translation_keys)
+                GlobalVariables.New_translation_keys.Add(translation_row);
             Robot_background_thread_pause_event.Set();
         }
 
@@ -268,7 +361,7 @@ namespace Server
                         // This sets the shared Database_api catalog, which stays changed for later
                         // callers.
                         Database_api.Database_initial_catalog = "SW_ROBOTOOLS";
-                        Database_api.Add_row("Translations", new string[] { GlobalVariables.LanguagesType.English.ToString(), "Max Characters", "Control Name" }, new string[] { new_translation_key.Translation, new_translation_key.Max_characters.ToString(), new_translation_key.Control_name });
+                        Database_api.Add_row("Translations", new string[] { GlobalVariables.LanguagesType.English.ToString(), "Max Characters", "Controller Name" }, new string[] { new_translation_key.Translation, new_translation_key.Max_characters.ToString(), new_translation_key.Control_name });
                         // It is added with an empty value only after the insert succeeds; a failed
                         // insert leaves the dictionary unchanged.
                         GlobalVariables.Languages_dictionary.Add(new_translation_key, "");
@@ -282,5 +375,36 @@ namespace Server
         }
 
         #endregion Internationalization
+
+        #region Background Thread
+
+        /// <summary>
+        /// Starts the background thread that writes new translation keys.
+        /// </summary>
+        public static void Start_background_thread()
+        {
+            new Thread(Background_thread) { IsBackground = true }.Start();
+        }
+
+        /// <summary>
+        /// Waits to be woken, then hands each queued translation key to the database.
+        /// </summary>
+        private static void Background_thread()
+        {
+            while (true)
+            {
+                Robot_background_thread_pause_event.WaitOne();
+                GlobalVariables.TranslationRowType[] new_translation_keys;
+                lock (GlobalVariables.New_translation_keys)
+                {
+                    new_translation_keys = GlobalVariables.New_translation_keys.ToArray();
+                    GlobalVariables.New_translation_keys.Clear();
+                }
+                foreach (var new_translation_key in new_translation_keys)
+                    Insert_new_traslations(new_translation_key);
+            }
+        }
+
+        #endregion Background Thread
     }
 }
