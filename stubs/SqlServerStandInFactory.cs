@@ -45,7 +45,7 @@ namespace SqlServerStandIn
         private static string Translate_connection_string(string connection_string)
         {
             var sql_server = new DbConnectionStringBuilder { ConnectionString = connection_string };
-            var data_source = sql_server.TryGetValue("Data Source", out var source) ? source.ToString() : "localhost";
+            var data_source = sql_server["Data Source"].ToString();
             var host_end = data_source.IndexOfAny(new[] { '\\', ',' });
             var port_start = data_source.LastIndexOf(',');
             var postgres = new NpgsqlConnectionStringBuilder
