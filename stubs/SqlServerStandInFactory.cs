@@ -16,7 +16,7 @@ namespace SqlServerStandIn
         /// <summary>
         /// The database that holds every catalog as a schema.
         /// </summary>
-        public const string DATABASE_NAME = "sql_server_stand_in";
+        private const string DATABASE_NAME = "sql_server_stand_in";
 
         /// <summary>
         /// The one instance to hand in.
