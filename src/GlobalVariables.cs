@@ -1797,10 +1797,12 @@ namespace Server
 
                 // Duplicate suppression. A packet whose bytes equal a queued packet's bytes is
                 // dropped silently, even if its priority, timeout or communication object differ.
-                // The check and the Add each take the lock separately, so two threads can still
+                // The check and the Add run under one hold of the lock, so two threads cannot
                 // both add the same packet.
+                mutex.WaitOne();
                 if (Packet_exist(new_value))
                 {
+                    mutex.ReleaseMutex();
                     return;
                 }
                 else
@@ -1815,6 +1817,7 @@ namespace Server
                         m_items.Add(item);
                         m_outgoing_communication_auto_reset_event.Set();
                     }
+                    mutex.ReleaseMutex();
                     mutex.ReleaseMutex();
                 }
             }

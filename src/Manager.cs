@@ -323,7 +323,7 @@ namespace Server
                         var en_raw_value = row["English"].ToString();
                         var control_name = row["Controller Name"].ToString();
                         // A null Max Characters becomes -1; Index has no null check and a null
-                        // there throws, which the empty catch swallows and leaves a partly filled
+                        // there throws, which the catch reports and leaves a partly filled
                         // dictionary.
                         var max_characters = row["Max Characters"] != DBNull.Value ? (int)row["Max Characters"] : -1;
                         var index = (int)row["Index"];
@@ -341,6 +341,8 @@ namespace Server
             }
             catch (Exception ex)
             {
+                Send_notifications("There is a problem with SQL data.");
+                Catch_exception(ex, MethodBase.GetCurrentMethod().Name);
             }
         }
 
@@ -368,7 +370,8 @@ namespace Server
                     }
                     catch (Exception ex)
                     {
-
+                        Send_notifications("There is a problem with SQL data.");
+                        Catch_exception(ex, MethodBase.GetCurrentMethod().Name);
                     }
                 }
             }

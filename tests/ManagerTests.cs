@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Linq;
+using System.Threading;
 using Server;
 using Xunit;
 
@@ -38,7 +39,7 @@ namespace Server.Tests
             return data_table;
         }
 
-        private static string Notification_of(Action load)
+        internal static string Notification_of(Action load)
         {
             string notification = null;
             Action<string> handler = message => notification = message;
@@ -46,6 +47,7 @@ namespace Server.Tests
             try
             {
                 load();
+                SpinWait.SpinUntil(() => notification != null, 10000);
             }
             finally
             {

@@ -74,6 +74,9 @@ namespace Server.Tests
             Assert.Equal("start_button", Key_of("Start").Control_name);
             Assert.Equal("Stop", GlobalVariables.Languages_dictionary[Key_of("Stop")]);
             Assert.Equal(-1, Key_of("Stop").Max_characters);
+
+            Manager.Database_api = new SqlAPI { Database_path = Silent_server.Dns_path + Silent_server.Port };
+            Assert.Equal("There is a problem with SQL data.", ManagerTests.Notification_of(() => Manager.Get_selected_language(GlobalVariables.LanguagesType.German)));
         }
 
         [Fact]
@@ -99,6 +102,11 @@ namespace Server.Tests
 
             Manager.Get_selected_language(GlobalVariables.LanguagesType.English);
             Assert.Equal(new[] { "Pause", "Resume" }, GlobalVariables.Languages_dictionary.Keys.Select(key => key.Translation).OrderBy(english => english));
+
+            Manager.Database_api = new SqlAPI { Database_path = Silent_server.Dns_path + Silent_server.Port };
+            var stop_key = new GlobalVariables.TranslationRowType("Stop", "stop_button", 10);
+            Assert.Equal("There is a problem with SQL data.", ManagerTests.Notification_of(() => Manager.Add_language_key(stop_key)));
+            Assert.False(GlobalVariables.Languages_dictionary.ContainsKey(stop_key));
         }
     }
 }
