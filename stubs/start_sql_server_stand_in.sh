@@ -10,7 +10,12 @@ if [ ! -d /etc/postgresql/15/main ]; then
     $sudo apt-get update
     $sudo apt-get install -y postgresql-15
 fi
-$sudo pg_ctlcluster 15 main status >/dev/null || $sudo pg_ctlcluster 15 main start
+# The machine may still be starting or stopping the cluster itself: start it until it answers.
+for try in $(seq 30); do
+    pg_isready -q -p 5432 && break
+    $sudo pg_ctlcluster 15 main status >/dev/null || $sudo pg_ctlcluster 15 main start || true
+    sleep 1
+done
 $sudo runuser -u postgres -- psql -q -v ON_ERROR_STOP=1 -p 5432 \
     -v user="$(constant SQL_CLIENT_USERNAME)" -v password="$(constant SQL_CLIENT_PASSWORD)" <<'SQL'
 SET client_min_messages = warning;
