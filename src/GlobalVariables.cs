@@ -1812,12 +1812,10 @@ namespace Server
 
                     // The Add and the Set happen under the lock so a waiter woken by the event
                     // finds the item already in the list.
-                    mutex.WaitOne();
                     {
                         m_items.Add(item);
                         m_outgoing_communication_auto_reset_event.Set();
                     }
-                    mutex.ReleaseMutex();
                     mutex.ReleaseMutex();
                 }
             }
