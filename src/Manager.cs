@@ -97,7 +97,7 @@ namespace Server
                     // Param columns are read in order from 1 to 150 and reading stops at the first
                     // null, so a value after a gap is never loaded; the table must hold all 150
                     // Param columns or the indexer throws.
-                    for (int i = 1; i <= 150; i++)
+                    for (int i = 1; i <= GlobalVariables.DEBUG_MAX_PARAM; i++)
                     {
                         if (!row["Param " + i].Equals(DBNull.Value))
                         {
@@ -215,10 +215,10 @@ namespace Server
             // This line runs even when no server was reachable, so Database_api must already hold
             // an instance or it throws; the catalog set just above in the initializer is replaced
             // here.
-            Database_api.Database_initial_catalog = "SW_ROBOTESTS";
+            Database_api.Database_initial_catalog = GlobalVariables.SQL_SERVER_ROBOTESTS;
             // Remote_sql_server_connection is reset before the search, so -1 comes back whenever no
             // server answers now; the result is the last [Test Id] plus one, e.g. 41 gives 42.
-            return Remote_sql_server_connection ? Database_api.Get_last_column_value("[Test Types]", "[Test Id]") + 1 : -1;
+            return Remote_sql_server_connection ? Database_api.Get_last_column_value(GlobalVariables.SQL_SERVER_TABLE_NAME_TEST_TYPES, "[Test Id]") + 1 : -1;
         }
 
         #endregion  SQL
@@ -362,7 +362,7 @@ namespace Server
                     {
                         // This sets the shared Database_api catalog, which stays changed for later
                         // callers.
-                        Database_api.Database_initial_catalog = "SW_ROBOTOOLS";
+                        Database_api.Database_initial_catalog = GlobalVariables.SQL_SERVER_ROBOTOOLS;
                         Database_api.Add_row("Translations", new string[] { GlobalVariables.LanguagesType.English.ToString(), "Max Characters", "Controller Name" }, new string[] { new_translation_key.Translation, new_translation_key.Max_characters.ToString(), new_translation_key.Control_name });
                         // It is added with an empty value only after the insert succeeds; a failed
                         // insert leaves the dictionary unchanged.

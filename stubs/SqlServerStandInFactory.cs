@@ -51,7 +51,7 @@ namespace SqlServerStandIn
             var postgres = new NpgsqlConnectionStringBuilder
             {
                 Host = host_end < 0 ? data_source : data_source.Substring(0, host_end),
-                Port = port_start < 0 ? 5432 : int.Parse(data_source.Substring(port_start + 1)),
+                Port = port_start < 0 ? NpgsqlConnection.DefaultPort : int.Parse(data_source.Substring(port_start + 1)),
                 Database = DATABASE_NAME,
                 Username = sql_server.TryGetValue("User ID", out var user) ? user.ToString() : null,
                 Password = sql_server.TryGetValue("Password", out var password) ? password.ToString() : null
