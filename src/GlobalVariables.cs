@@ -1912,10 +1912,9 @@ namespace Server
                 {
                     foreach (OutgoingPacketsQueueItem item in m_items)
                     {
-                        byte[] temp_array = item.Values;
                         // A queued item with null Values makes SequenceEqual throw. The exception
                         // is caught, and the packet is treated as not existing.
-                        if (temp_array.SequenceEqual(new_value))
+                        if (item.Values.SequenceEqual(new_value))
                         {
                             mutex.ReleaseMutex();
                             return true;

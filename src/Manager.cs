@@ -335,8 +335,6 @@ namespace Server
                             GlobalVariables.Languages_dictionary.Add(translation_row, translation_raw_value);
                         }
                     }
-                    var translation_1 = new GlobalVariables.TranslationRowType("check", "name", 2, 22);
-                    var test_check_json = JsonConvert.SerializeObject(translation_1, Formatting.Indented);
                 }
             }
             catch (Exception ex)
