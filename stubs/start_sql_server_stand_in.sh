@@ -1,6 +1,6 @@
 #!/usr/bin/env bash
 # Stand-in for SQL Server: starts the local PostgreSQL 15 cluster and creates afresh the role,
-# database, schemas and tables that the library's SQL jobs use, for SqlServerStandInFactory.
+# database, schemas and tables that the library's SQL work uses, for SqlServerStandInFactory.
 set -e
 cd "$(dirname "$0")/.."
 constant() { sed -n "s/.*const string $1 = \"\(.*\)\";.*/\1/p" src/GlobalVariables.cs; }

@@ -10,16 +10,16 @@ using Xunit;
 namespace Server.Tests
 {
     /// <summary>
-    /// The SQL jobs, run against the SQL Server stand-in on this machine.
+    /// The Manager methods that use SQL, run against the SQL Server stand-in on this machine.
     /// </summary>
-    public class SqlJobsTests
+    public class ManagerSqlTests
     {
         #region Helpers
 
         private static readonly GlobalVariables.SqlParamType Stand_in_server = new GlobalVariables.SqlParamType("localhost", "Stand-in", GlobalVariables.SQL_CLIENT_USERNAME, GlobalVariables.SQL_CLIENT_PASSWORD, "\\STAND_IN,5432", GlobalVariables.SQL_SERVER_ROBOTOOLS);
         private static readonly GlobalVariables.SqlParamType Silent_server = new GlobalVariables.SqlParamType("localhost", "Nothing listens", GlobalVariables.SQL_CLIENT_USERNAME, GlobalVariables.SQL_CLIENT_PASSWORD, "\\STAND_IN,1", GlobalVariables.SQL_SERVER_ROBOTOOLS);
 
-        public SqlJobsTests()
+        public ManagerSqlTests()
         {
             SqlAPI.Provider_factory = SqlServerStandInFactory.Instance;
             Manager.Sql_server_dns_list = new List<GlobalVariables.SqlParamType> { Silent_server, Stand_in_server };
