@@ -493,10 +493,10 @@ namespace Server
 
         #region Test_Type_Table
 
-        /* Test type colum名 */
+        /* Test type column names */
         public static class SqlServerRobotestTestTypeTableColumnNames
         {
-            /* Robotests 第一张 TEST TYPE表名*/
+            /* Robotests first table: TEST TYPE */
 
             public static List<string> Column_names = new List<string>()
             {
@@ -515,7 +515,7 @@ namespace Server
 
         public static class SqlServerTestCommandsTableColumnNames
         {
-            /* Robotests 第二张 TEST COMMANDS表名*/
+            /* Robotests second table: TEST COMMANDS */
             public static List<string> Column_names = new List<string>()
             {
                 SQL_SERVER_TEST_COMMANDS_TABLE_COLUMN_TEST_ID,
@@ -549,7 +549,7 @@ namespace Server
 
         public static class SqlServerTestResultsTableColumnNames
         {
-            /* Robotests 第三张 TEST RESULTS表名*/
+            /* Robotests third table: TEST RESULTS */
             public static List<string> Column_names = new List<string>()
             {
                 SQL_SERVER_TEST_RESULTS_TABLE_COLUMN_TEST_ID,
@@ -572,7 +572,7 @@ namespace Server
 
         public static class SqlServerTestDevicesTableColumnNames
         {
-            /* Robotests 第四张 TEST DEVICES表名*/
+            /* Robotests fourth table: TEST DEVICES */
             public static List<string> Column_names = new List<string>()
             {
                 SQL_SERVER_TEST_DEVICES_TABLE_COLUMN_TEST_ID,
@@ -611,7 +611,7 @@ namespace Server
         /// </summary>
         public class TestType
         {
-            #region 第一张表
+            #region First table
             /*_____________________________*/
             public int Test_id;
             /*_____________________________*/
@@ -667,7 +667,7 @@ namespace Server
 
             #endregion
 
-            #region 第四张表
+            #region Fourth table
             public List<TestDeviceType> Devices;
             #endregion
 
@@ -698,11 +698,11 @@ namespace Server
                 Test_message = string.Empty;
                 Required_loops = 0;
                 Required_time = new TimeSpan();
-                /* 下面是用来test的*/
+                /* used only for testing */
                 Test_commands = new List<TestCommandType>();
                 Test_state = TestState.Unknown;
                 Test_tree = new List<TestTreeType>();
-                /*设备*/
+                /* devices */
                 Devices = new List<TestDeviceType>();
 
             }
@@ -717,7 +717,7 @@ namespace Server
         /// </summary>
         public class TestCommandType
         {
-            #region 第二张表
+            #region Second table
             /*_____________________________*/
             public int Test_id;
             /*_____________________________*/
@@ -772,7 +772,7 @@ namespace Server
             public bool Is_cancel_button_stop_test;
             #endregion
 
-            #region 第三张表
+            #region Third table
             public List<TestResultType> Test_Results;
             /*_____s_is only use for testing __*/
             public TestState Internal_test_result; // result of internal test, such as term user dialog or user question
@@ -825,7 +825,7 @@ namespace Server
         /// </summary>
         public class TestResultType
         {
-            #region 第三张表
+            #region Third table
             /*_____________________________*/
             public int Test_id;
             /*_____________________________*/
@@ -1125,9 +1125,9 @@ namespace Server
 
         public class ResponseInfoType
         {
-            /* 两个字节用来表明报文类型 */
+            /* two bytes give the packet type */
             public byte[] packet_id;
-            /* 传回来的报文 */
+            /* the packet sent back */
             public APIParametersType[] api_parameters;
             /* api message id */
             public int api_message_id;
@@ -1291,7 +1291,7 @@ namespace Server
 
         public class BitTestErrorMessage
         {
-            /* robot 型号 */
+            /* robot model */
             public int robot_type;
 
             public int test_id;
@@ -1304,7 +1304,7 @@ namespace Server
 
             public BitTestErrorMessage()
             {
-                /* robot 型号 */
+                /* robot model */
                 robot_type = 0;
 
                 test_id = 0;
@@ -1319,19 +1319,19 @@ namespace Server
 
         public class BitTestOutputParam
         {
-            /* robot 型号 */
+            /* robot model */
             public int robot_type;
 
             public int test_id;
 
             public string test_name;
 
-            /* 数据 */
+            /* data */
             public List<string> output_param_names;
 
             public BitTestOutputParam()
             {
-                /* robot 型号 */
+                /* robot model */
                 robot_type = 0;
 
                 test_id = 0;
@@ -1344,7 +1344,7 @@ namespace Server
 
         public class BitTestInputParam
         {
-            /* robot 型号 */
+            /* robot model */
             public int robot_type;
             public int test_id;
             public string test_name;
@@ -1357,7 +1357,7 @@ namespace Server
 
             public BitTestInputParam()
             {
-                /* robot 型号 */
+                /* robot model */
                 robot_type = 0;
 
                 test_id = 0;
@@ -1372,7 +1372,7 @@ namespace Server
 
                 api_version_id = 0;
 
-                /* 数据 */
+                /* data */
                 input_params = new List<InputParam>();
             }
             public class InputParam
@@ -1466,13 +1466,13 @@ namespace Server
         /// </summary>
         public class SoftwareVerions
         {
-            /* 型号 */
+            /* model */
             public int Robot_type;
             /* robot configuration */
             public int Configuration;
             /* mainboard version */
             public List<int> Mainboard_versions;
-            /* 文件路径 */
+            /* file path */
             public string Software_version_path;
             public int software_version_release_id;
             public int software_version_test_id;
@@ -1504,11 +1504,11 @@ namespace Server
 
 
         /// <summary>
-        /// 存放机型和其对应的Robot_configuration(不是software configuration)
+        /// Holds the robot type and its Robot_configuration (not the software configuration).
         /// </summary>
         public class RobotConfigurationInfo
         {
-            /* 型号 */
+            /* model */
             public RobotType Robot_type;
             public int Software_configuration_id;
             public int Robot_configuration;
@@ -1553,7 +1553,7 @@ namespace Server
 
         #region Eeprom table
 
-        /* 一个字节存放eeprom string的id数值 */
+        /* one byte holds the id of an eeprom string */
         public enum EepromStringIdType
         {
             /// <summary>
@@ -1585,7 +1585,7 @@ namespace Server
 
         #region  Robot States View
 
-        /* 移动按钮 */
+        /* movement buttons */
         public enum FakeButtons
         {
             go,
@@ -1595,7 +1595,7 @@ namespace Server
             stop
         }
 
-        /* 手柄状态 */
+        /* handle states */
         public const int HANDLE_STATE_CLEAR = 0;
         public const int HANDLE_STATE_LIFT = 1;
         public const int HANDLE_STATE_PRESS = 2;
